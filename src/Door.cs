@@ -1,0 +1,60 @@
+using UnityEngine;
+
+/// <summary>
+/// Polls the linked Button1 each frame; g records the open value already applied, so the Animator
+/// is changed once per transition and not every frame.
+/// </summary>
+public class Door : MonoBehaviour
+{
+    public GameObject button;
+    public GameObject door;
+    private bool g = false;
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (button.GetComponent<Button1>().open == true)
+        {
+            // Flips "open" instead of setting it, so the result depends on the Animator's state
+            // before the transition.
+            if (g == false)
+            {
+                if (door.GetComponent<Animator>().GetBool("open") == true)
+                {
+                    door.GetComponent<Animator>().SetBool("open", false);
+                }
+                else
+                {
+                    door.GetComponent<Animator>().SetBool("open", true);
+                }
+                door.GetComponent<Animator>().SetBool("can", true);
+                g = true;
+
+            }
+        }
+        else
+        {
+            // Whatever the branch above sets, the closing pass ends with "open" false and "can"
+            // false.
+            if (g== true)
+            {
+                if (door.GetComponent<Animator>().GetBool("open") == true)
+                {
+                    door.GetComponent<Animator>().SetBool("open", true);
+                }
+                else
+                {
+                    door.GetComponent<Animator>().SetBool("open", false);
+                }
+                door.GetComponent<Animator>().SetBool("can", false);
+                door.GetComponent<Animator>().SetBool("open", false);
+                g = false;
+            }
+        }
+    }
+}

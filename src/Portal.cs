@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class Portal : MonoBehaviour
+{
+    public GameObject Exit;
+    void Start()
+    {
+
+    }
+
+    void Update()
+    {
+
+    }
+    void OnTriggerEnter(Collider something)
+    {
+        if (something.gameObject.tag == "Player")
+        {
+            // Places the player 3 units behind the Exit along its forward axis and turns them 180
+            // degrees, so they leave facing away from the wall.
+            something.transform.position = Exit.transform.position+Exit.transform.forward*3*(-1);
+            something.transform.eulerAngles += new Vector3(0, 180, 0);
+        }
+    }
+}
