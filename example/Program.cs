@@ -3,7 +3,7 @@ using UnityEngine.SceneManagement;
 
 Level.Run(Console.In, Console.Out);
 
-// The engine's part: builds the level and plays each typed line as one frame.
+// The engine's part: builds the level, plays a first frame, then each typed line as one frame.
 public class Level
 {
     public GameObject player, head, camera, cube, portal1, portal2, button, door, elevator, pause, options1, options2, menu;
@@ -55,6 +55,7 @@ public class Level
             o.SendMessage("Start");
         }
         last = State();
+        Step("");
     }
 
     // An object at (x, y, z), with a box collider when a size is given.

@@ -5,7 +5,7 @@ using UnityEngine;
 /// </summary>
 public class Player : MonoBehaviour
 {
-    public float speed = 3000f;
+    public float speed = 50f;
     public float jumpPower = 300f;
     public float mouseSensivity = 500;
     public GameObject headCamera;
@@ -26,10 +26,9 @@ public class Player : MonoBehaviour
 
     void Update()
     {
-        // Input is scaled by deltaTime, then assigned as a velocity; with speed 3000 at 60 fps,
-        // full input gives about 50 units per second.
-        float velocityZ = Input.GetAxis("Vertical") * Time.deltaTime * speed;
-        float velocityX = Input.GetAxis("Horizontal") * Time.deltaTime * speed;
+        // Full input gives speed units per second, whatever the frame rate.
+        float velocityZ = Input.GetAxis("Vertical") * speed;
+        float velocityX = Input.GetAxis("Horizontal") * speed;
         float rotationX = Input.GetAxis("Mouse X") * Time.deltaTime * mouseSensivity;
         float rotationY = Input.GetAxis("Mouse Y") * Time.deltaTime * mouseSensivity;
         headHorizontal += rotationX;
@@ -57,9 +56,8 @@ public class Player : MonoBehaviour
         }
         else
         {
-            // On every frame without Q the cursor is shown, so the menu toggle above has effect
-            // for one frame only.
-            Cursor.visible = true;
+            // On every frame without Q the cursor keeps matching the menu.
+            Cursor.visible = menu.active;
         }
         RaycastHit hit;
         Physics.Raycast(new Ray(headCamera.transform.position, (headCamera.transform.forward*200)), out hit, 200);

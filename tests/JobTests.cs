@@ -14,7 +14,10 @@ public class JobTests
         Play("Mouse_X=9 Space");
         var body = level.player.GetComponent<Rigidbody>();
         body.angularVelocity = new Vector3(1, 2, 3);
-        Assert.Contains("velocity (60, 6, 60)", Play("Vertical=1 Horizontal=-1"));
+        Time.deltaTime = 0.01f;
+        var printed = Play("Vertical=1 Horizontal=-1");
+        Time.deltaTime = 0.02f;
+        Assert.Contains("velocity (50, 6, 50)", printed);
         Assert.Equal("(0, 0, 0)", body.angularVelocity.ToString());
     }
 
