@@ -23,9 +23,9 @@ public class Button1 : MonoBehaviour
     /// Only objects tagged "Cube" count; a second cube entering flips "B" again and a single exit
     /// sets open to false.
     /// </summary>
-    void OnTriggerEnter(Collider something)
+    void OnTriggerEnter(Collider other)
     {
-        if (something.gameObject.tag == "Cube")
+        if (other.gameObject.tag == "Cube")
         {
             if (Button.GetComponent<Animator>().GetBool("B") == true)
             {
@@ -41,9 +41,9 @@ public class Button1 : MonoBehaviour
     /// <summary>
     /// Flips "B" back, so an enter followed by an exit restores the animation state.
     /// </summary>
-    void OnTriggerExit(Collider something)
+    void OnTriggerExit(Collider other)
     {
-        if (something.gameObject.tag == "Cube")
+        if (other.gameObject.tag == "Cube")
         {
             if (Button.GetComponent<Animator>().GetBool("B") == true)
             {

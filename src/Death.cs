@@ -17,11 +17,11 @@ public class Death : MonoBehaviour
 
     }
 
-    void OnTriggerEnter(Collider something)
+    void OnTriggerEnter(Collider other)
     {
-        if (something.gameObject.tag == "Player")
+        if (other.gameObject.tag == "Player")
         {
-            something.transform.position = Exit.transform.position;
+            other.transform.position = Exit.transform.position;
         }
     }
 }

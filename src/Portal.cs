@@ -12,14 +12,14 @@ public class Portal : MonoBehaviour
     {
 
     }
-    void OnTriggerEnter(Collider something)
+    void OnTriggerEnter(Collider other)
     {
-        if (something.gameObject.tag == "Player")
+        if (other.gameObject.tag == "Player")
         {
             // Places the player 3 units behind the Exit along its forward axis and turns them 180
             // degrees, so they leave facing away from the wall.
-            something.transform.position = Exit.transform.position+Exit.transform.forward*3*(-1);
-            something.transform.eulerAngles += new Vector3(0, 180, 0);
+            other.transform.position = Exit.transform.position+Exit.transform.forward*3*(-1);
+            other.transform.eulerAngles += new Vector3(0, 180, 0);
         }
     }
 }
