@@ -1,14 +1,14 @@
 using UnityEngine;
 
 /// <summary>
-/// Polls the linked Button1 each frame; g records the open value already applied, so the Animator
+/// Polls the linked Button1 each frame; opened records the open value already applied, so the Animator
 /// is changed once per transition and not every frame.
 /// </summary>
 public class Door : MonoBehaviour
 {
     public GameObject button;
     public GameObject door;
-    private bool g = false;
+    private bool opened = false;
     // Start is called before the first frame update
     void Start()
     {
@@ -22,7 +22,7 @@ public class Door : MonoBehaviour
         {
             // Flips "open" instead of setting it, so the result depends on the Animator's state
             // before the transition.
-            if (g == false)
+            if (opened == false)
             {
                 if (door.GetComponent<Animator>().GetBool("open") == true)
                 {
@@ -33,7 +33,7 @@ public class Door : MonoBehaviour
                     door.GetComponent<Animator>().SetBool("open", true);
                 }
                 door.GetComponent<Animator>().SetBool("can", true);
-                g = true;
+                opened = true;
 
             }
         }
@@ -41,7 +41,7 @@ public class Door : MonoBehaviour
         {
             // Whatever the branch above sets, the closing pass ends with "open" false and "can"
             // false.
-            if (g== true)
+            if (opened== true)
             {
                 if (door.GetComponent<Animator>().GetBool("open") == true)
                 {
@@ -53,7 +53,7 @@ public class Door : MonoBehaviour
                 }
                 door.GetComponent<Animator>().SetBool("can", false);
                 door.GetComponent<Animator>().SetBool("open", false);
-                g = false;
+                opened = false;
             }
         }
     }
