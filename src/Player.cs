@@ -42,10 +42,10 @@ public class Player : MonoBehaviour
         // Keeps the current vertical velocity so gravity and jumps survive the horizontal
         // override.
         rigidbody.velocity = transform.rotation * new Vector3(velocityX, rigidbody.velocity.y, velocityZ);
-        RaycastHit ray;
+        RaycastHit ground;
         // A jump is allowed only when something lies within 2 units below the player's origin.
-        Physics.Raycast(new Ray(transform.position, -transform.up), out ray, 2);
-        if (ray.collider && Input.GetKeyDown(KeyCode.Space))
+        Physics.Raycast(new Ray(transform.position, -transform.up), out ground, 2);
+        if (ground.collider && Input.GetKeyDown(KeyCode.Space))
         {
             rigidbody.AddForce(transform.up * jumpPower);
         }
